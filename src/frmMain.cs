@@ -180,6 +180,7 @@ namespace FE_Client_Efficiency
             toolStripStatusLabelProgress.Text = "Connecting to Database...";
             statusStrip1.Refresh();
 
+            i_dataset_rows = 0;
             b_query_result = Connect_Database();
             if ( ! b_query_result )
             {
@@ -260,7 +261,6 @@ namespace FE_Client_Efficiency
 
             toolStripStatusLabelProgress.Text = "Building Internal Dataset.";
             statusStrip1.Refresh();
-            i_dataset_rows = 0;
             try
             {
                 // On any read or conversion error the catch returns without closing the reader or
@@ -328,7 +328,7 @@ namespace FE_Client_Efficiency
                             dtr["s_EmployeeName"] = s_EmployeeName_work;
                             dtr["s_PayTypeDescr"] = s_PayTypeDescription_work;
                             dtr["m_StdRate"] = m_StandardRate_work;
-                            dtr["m_Units"] = m_Units_work;
+                            dtr["m_Units"] = m_EmpDatesPieceUnits;
                             dtr["m_UnitRate"] = m_EmpDatesPieceRate;
                             dtr["m_PieceTotalAmount"] = m_EmpDatesPieceAmount;
                             dtr["m_Hours"] = m_EmpDatesTotalHours;
@@ -439,7 +439,7 @@ namespace FE_Client_Efficiency
                         dtr["s_EmployeeName"] = s_EmployeeName_work;
                         dtr["s_PayTypeDescr"] = s_PayTypeDescription_work;
                         dtr["m_StdRate"] = m_StandardRate_work;
-                        dtr["m_Units"] = m_Units_work;
+                        dtr["m_Units"] = m_EmpDatesPieceUnits;
                         dtr["m_UnitRate"] = m_EmpDatesPieceRate;
                         dtr["m_PieceTotalAmount"] = m_EmpDatesPieceAmount;
                         dtr["m_Hours"] = m_EmpDatesTotalHours;
