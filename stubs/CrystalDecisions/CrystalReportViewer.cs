@@ -11,7 +11,7 @@ namespace CrystalDecisions.Windows.Forms
     public class CrystalReportViewer : UserControl
     {
         private readonly Label parameters = new Label { Dock = DockStyle.Top };
-        private readonly DataGridView rows = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true };
+        private readonly DataGridView rows = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
         private object reportSource;
 
         public CrystalReportViewer()
