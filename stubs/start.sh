@@ -15,7 +15,7 @@ if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command
 fi
 
 realm=FE.TEST
-dir=${FE_KRB5_DIR:-/tmp/fe_client_efficiency_krb5}
+dir=/tmp/fe_client_efficiency_krb5
 export KRB5_CONFIG=$dir/krb5.conf KRB5_KDC_PROFILE=$dir/kdc.conf KRB5CCNAME=FILE:$dir/ccache
 if [ ! -f "$dir/principal" ]; then
   mkdir -p "$dir"
