@@ -103,6 +103,7 @@ namespace FE_Client_Efficiency
             {
                 toolStripStatusLabelProgress.Text = "Internal dataset build failed.";
                 statusStrip1.Refresh();
+                return b_query_result;
             }
 
             //  check to see if dates returned any rows
@@ -162,8 +163,8 @@ namespace FE_Client_Efficiency
         /// <summary>
         /// Reads the time entries for the date range and folds them into ds1 using a control break
         /// on batch end date, employee and pay type. Returns false when the connection or the query
-        /// fails. i_dataset_rows counts the rows written, so a caller can tell a failed or empty
-        /// run from a good one.
+        /// fails. i_dataset_rows counts the rows written, so a caller can tell an empty run from a
+        /// good one.
         /// </summary>
         private Boolean BuildDataTable()
         {

@@ -148,7 +148,8 @@ namespace FE_Client_Efficiency.Tests
         [InlineData("localhost", "", 1, 15, "Incomplete Configuration")]
         [InlineData("localhost", "PAYROLL", 15, 8, "Invalid dates")]
         [InlineData("localhost", "PAYROLL", 9, 14, "No data matches dates")]
-        [InlineData("localhost", "NOSUCHDB", 1, 15, "Database Open Failure|No data matches dates")]
+        [InlineData("localhost", "NOSUCHDB", 1, 15, "Database Open Failure")]
+        [InlineData("localhost", "PAYROLL", 29, 29, "|Failed to Query Database.")]
         public void ShowReport_ErrorPaths_ShowTheirMessageAndNoReport(string server, string database, int startDay, int endDay, string captions)
         {
             using (frmMain form = Start())
