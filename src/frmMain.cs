@@ -264,8 +264,6 @@ namespace FE_Client_Efficiency
             statusStrip1.Refresh();
             try
             {
-                // On any read or conversion error the catch returns without closing the reader or
-                // the connection.
                 dr1 = sqlcmd.ExecuteReader();
                 while (dr1.Read())
                 {
@@ -461,6 +459,7 @@ namespace FE_Client_Efficiency
                 MessageBox.Show(ex.ToString());
                 MessageBox.Show(ex.Message, "Failed to Query Database.", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 b_query_result = false;
+                Disconnect_Database();
                 System.Windows.Forms.Cursor.Current = Cursors.Default;
                 return b_query_result;
 
