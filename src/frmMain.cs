@@ -232,7 +232,7 @@ namespace FE_Client_Efficiency
             string s_PayType_work;
             string s_PayTypeRateType_work;
             string s_Comments_work;
-            DateTime dt_BatchStartDate_work;
+            DateTime dt_BatchEndDate_work;
             string s_EmployeeName_work;
             string s_PayTypeDescription_work;
             double m_StandardRate_work;
@@ -254,7 +254,7 @@ namespace FE_Client_Efficiency
             s_PayType_work = "";
             s_PayTypeRateType_work = "";
             s_Comments_work = "";
-            dt_BatchStartDate_work = DateTime.Today;
+            dt_BatchEndDate_work = DateTime.Today;
             s_EmployeeName_work = "";
             s_PayTypeDescription_work = "";
             m_StandardRate_work = 0.00;
@@ -300,14 +300,14 @@ namespace FE_Client_Efficiency
                     {
                         // The first row starts the hold fields from its own values, so it does not
                         // trigger a break against the starting values set above.
-                        dt_BatchStartDate_work = dt_BatchEndDate;
+                        dt_BatchEndDate_work = dt_BatchEndDate;
                         i_EmpID_work = i_EmpID;
                         i_PayTypeID_work = i_PayTypeID;
                         b_firstpass = false;
                     }
 
                     //  check for control break
-                    if (dt_BatchStartDate_work != dt_BatchEndDate || i_EmpID_work != i_EmpID || i_PayTypeID_work != i_PayTypeID || m_StandardRate == 0.00)
+                    if (dt_BatchEndDate_work != dt_BatchEndDate || i_EmpID_work != i_EmpID || i_PayTypeID_work != i_PayTypeID || m_StandardRate == 0.00)
                     {
                         // Writes out the group held so far, but only if it gathered hours or piece
                         // units. On the first row both totals are still zero, so nothing is
@@ -323,7 +323,7 @@ namespace FE_Client_Efficiency
                             dtr["s_PayType"] = s_PayType_work;
                             dtr["s_PayTypeRateType"] = s_PayTypeRateType_work;
                             dtr["s_Comments"] = s_Comments_work;
-                            dtr["s_Date"] = dt_BatchStartDate_work.ToString("d");
+                            dtr["s_Date"] = dt_BatchEndDate_work.ToString("d");
                             dtr["s_EmployeeName"] = s_EmployeeName_work;
                             dtr["s_PayTypeDescr"] = s_PayTypeDescription_work;
                             dtr["m_StdRate"] = m_StandardRate_work;
@@ -368,7 +368,7 @@ namespace FE_Client_Efficiency
                             i_dataset_rows++;
 
                             //  reset control break and accum work areas with latest date
-                            dt_BatchStartDate_work = dt_BatchEndDate;
+                            dt_BatchEndDate_work = dt_BatchEndDate;
                             i_EmpID_work = i_EmpID;
                             i_PayTypeID_work = i_PayTypeID;
 
@@ -380,7 +380,7 @@ namespace FE_Client_Efficiency
                         else
                         {
                             //  set control break values to current fields
-                            dt_BatchStartDate_work = dt_BatchEndDate;
+                            dt_BatchEndDate_work = dt_BatchEndDate;
                             i_EmpID_work = i_EmpID;
                             i_PayTypeID_work = i_PayTypeID;
 
@@ -412,7 +412,7 @@ namespace FE_Client_Efficiency
                     s_PayType_work = s_PayType;
                     s_PayTypeRateType_work = s_PayTypeRateType;
                     s_Comments_work = s_Comments;
-                    dt_BatchStartDate_work = dt_BatchEndDate;
+                    dt_BatchEndDate_work = dt_BatchEndDate;
                     s_EmployeeName_work = s_EmployeeName;
                     s_PayTypeDescription_work = s_PayTypeDescription;
                     m_StandardRate_work = m_StandardRate;
@@ -434,7 +434,7 @@ namespace FE_Client_Efficiency
                         dtr["s_PayType"] = s_PayType_work;
                         dtr["s_PayTypeRateType"] = s_PayTypeRateType_work;
                         dtr["s_Comments"] = s_Comments_work;
-                        dtr["s_Date"] = dt_BatchStartDate_work.ToString("d");
+                        dtr["s_Date"] = dt_BatchEndDate_work.ToString("d");
                         dtr["s_EmployeeName"] = s_EmployeeName_work;
                         dtr["s_PayTypeDescr"] = s_PayTypeDescription_work;
                         dtr["m_StdRate"] = m_StandardRate_work;
