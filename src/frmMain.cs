@@ -52,8 +52,6 @@ namespace FE_Client_Efficiency
         private Boolean ShowReport()
         {
             string s_message = "";
-            string s_StartDate;
-            string s_EndDate;
             bool b_query_result;
 
             //  verify database instance and database name has been entered.
@@ -77,10 +75,6 @@ namespace FE_Client_Efficiency
                 return false;
             }
 
-            // These two strings are not used below, because the query takes DateTime parameters
-            // and the report takes "d"-formatted dates.
-            s_StartDate = dateStart.Value.ToString("yyy-MM-dd");
-            s_EndDate = dateEnd.Value.ToString("yyy-MM-dd");
             if (dateStart.Value.Date > dateEnd.Value.Date)
             {
                 s_message = "End Date must be greater or equal than Start Date.";
@@ -236,7 +230,6 @@ namespace FE_Client_Efficiency
             string s_EmployeeName_work;
             string s_PayTypeDescription_work;
             double m_StandardRate_work;
-            double m_Units_work;
 
             
             Double m_EmpDatesPieceUnits = 0.00;
@@ -258,7 +251,6 @@ namespace FE_Client_Efficiency
             s_EmployeeName_work = "";
             s_PayTypeDescription_work = "";
             m_StandardRate_work = 0.00;
-            m_Units_work = 0.00;
 
             toolStripStatusLabelProgress.Text = "Building Internal Dataset.";
             statusStrip1.Refresh();
@@ -416,7 +408,6 @@ namespace FE_Client_Efficiency
                     s_EmployeeName_work = s_EmployeeName;
                     s_PayTypeDescription_work = s_PayTypeDescription;
                     m_StandardRate_work = m_StandardRate;
-                    m_Units_work = m_Units;
                 }
 
 
